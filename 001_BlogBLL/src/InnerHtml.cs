@@ -1,0 +1,19 @@
+using RegexModel;
+using BlogModel;
+using Factory;
+using Interfaces;
+using ControlDLL;
+
+namespace BlogBLL
+{
+    public class InnerHtml
+    {
+       public static string DecorateHtml(string articleTitle, string articleUrl, string articleTime,string articleType, string articleContent , string type)
+        {
+            // Patterns are read again for each decorated article.
+            BlogRegex blogInfo=RegexConfig.ReadRegexConfig(type);
+            // The template and font come from the type's stored config, not from the caller.
+            return DecorateInnerHtml.Decorate(blogInfo.InnerHtml, articleTitle, articleUrl, articleTime, articleType, articleContent, blogInfo.Font);
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using RegexModel;
+
+namespace ControlDLL
+{
+    public class SinaRegexConfig : Interfaces.IRegexConfig
+    {
+        /// <summary>
+        /// Packs the regex strings into one BlogRegex and writes it to the "Baidu" file through
+        /// SerializeHelper. Returns false if writing fails.
+        /// </summary>
+        public bool SavaConfig(string blogTitle, string uid, string blogPhoto, string articleInfo, string articleContent, string articleImages, string articleType, string innerHtml, string font)
+        {
+            BlogRegex blogRegex = new BlogRegex();
+            blogRegex.BlogTitle = blogTitle;
+            blogRegex.Uid = uid;
+            blogRegex.BlogPhoto = blogPhoto;
+            blogRegex.ArticleInfo = articleInfo;
+            blogRegex.ArticleContent = articleContent;
+            blogRegex.ArticleImages = articleImages;
+            blogRegex.ArticleType = articleType;
+            blogRegex.InnerHtml = innerHtml;
+            blogRegex.Font = font;
+            if (SerializeHelper.Serialize(blogRegex, "Baidu"))
+            {
+                Console.WriteLine("序列化成功");
+                return true;
+            }
+            return false;
+        }
+
+        public BlogRegex ReadConfig()
+        {
+            // Reads the "Baidu" file, the same one SavaConfig writes. The result is null if the
+            // file is absent or unreadable.
+            BlogRegex blogRegex = SerializeHelper.DeSerialize("Baidu");
+            return blogRegex;
+            
+        }
+
+       
+    }
+}
