@@ -41,6 +41,12 @@ namespace BlogModel
         public string ArticleReadCount { get; set; }
     }
 
+    public class ArticleImage
+    {
+        public string PicUrl { get; set; }
+        public int PicName { get; set; }
+    }
+
     public class ArticleHtml
     {
         /// <summary>

@@ -1,0 +1,9 @@
+namespace Interfaces
+{
+    /// <summary>
+    /// Marks a serializable pattern record.
+    /// </summary>
+    public interface IRegexModel
+    {
+    }
+}
