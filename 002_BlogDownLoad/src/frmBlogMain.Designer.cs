@@ -105,6 +105,7 @@ namespace BlogDownLoad
             this.btnClose.TabIndex = 7;
             this.btnClose.Text = "关闭";
             this.btnClose.UseVisualStyleBackColor = true;
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // frmBlogMain
             // 

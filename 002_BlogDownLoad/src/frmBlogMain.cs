@@ -59,5 +59,10 @@ namespace BlogDownLoad
             frmCnBlogs cnblogsDown = new frmCnBlogs();
             cnblogsDown.Show();
         }
+
+        private void btnClose_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
     }
 }

@@ -290,7 +290,8 @@ namespace BlogDownLoad
                 MessageBox.Show("登陆失败！");
             }
 
-            loading.Hide();
+            // Hidden on the UI thread: Mono deadlocks when a form is hidden from a worker thread.
+            this.Invoke(new MethodInvoker(loading.Hide));
             btnLogin.Enabled = true;
         }
         #endregion

@@ -6,7 +6,7 @@ namespace ControlDLL
     public class BaiduRegexConfig : Interfaces.IRegexConfig
     {
         /// <summary>
-        /// Packs the regex strings into one BlogRegex and writes it to the "Sina" file through
+        /// Packs the regex strings into one BlogRegex and writes it to the "Baidu" file through
         /// SerializeHelper. Returns false if writing fails.
         /// </summary>
         public bool SavaConfig(string blogTitle, string uid, string blogPhoto, string articleInfo, string articleContent, string articleImages, string articleType, string innerHtml, string font)
@@ -21,7 +21,7 @@ namespace ControlDLL
             blogRegex.ArticleType = articleType;
             blogRegex.InnerHtml = innerHtml;
             blogRegex.Font = font;
-            if (SerializeHelper.Serialize(blogRegex , "Sina"))
+            if (SerializeHelper.Serialize(blogRegex , "Baidu"))
             {
                 Console.WriteLine("序列化成功");
                 return true;
@@ -31,9 +31,9 @@ namespace ControlDLL
         
         public BlogRegex ReadConfig()
         {
-            // Reads the "Sina" file, the same one SavaConfig writes. The result is null if the
+            // Reads the "Baidu" file, the same one SavaConfig writes. The result is null if the
             // file is absent or unreadable.
-            BlogRegex blogRegex = SerializeHelper.DeSerialize("Sina");
+            BlogRegex blogRegex = SerializeHelper.DeSerialize("Baidu");
             return blogRegex;
             
         }
