@@ -36,5 +36,19 @@ namespace BlogDownLoad.Tests
             Button(launcher, "关闭").PerformClick();
             Assert.True(launcher.IsDisposed);
         }
+
+        [Theory]
+        [InlineData(typeof(frmSinaBlog))]
+        [InlineData(typeof(frmBaiduBlog))]
+        [InlineData(typeof(frmCnBlogs))]
+        public void DownloaderCloseEndsTheProgram(Type type)
+        {
+            var window = (Form)Activator.CreateInstance(type);
+            window.Show();
+
+            window.Controls.Find("btnClose", true).Cast<Button>().Single().PerformClick();
+            Assert.True(window.IsDisposed);
+            Assert.Empty(Application.OpenForms);
+        }
     }
 }
