@@ -23,7 +23,7 @@ DATA = sys.argv[2] if len(sys.argv) > 2 else os.path.join(os.path.dirname(os.pat
 
 def load(site, name):
     path = os.path.join(DATA, site, name, 'blog.json')
-    if '/' in name or '\\' in name or not os.path.isfile(path):
+    if not os.path.isfile(path):
         return None
     with open(path, encoding='utf-8') as f:
         blog = json.load(f)
@@ -120,7 +120,7 @@ class Handler(BaseHTTPRequestHandler):
         site = HOSTS.get(url.hostname or '')
         parts = [p for p in url.path.split('/') if p]
         data, kind = None, 'text/html; charset=utf-8'
-        if site and len(parts) == 3 and parts[1] == 'img' and find(site, parts[0]) and '..' not in parts[2]:
+        if site and len(parts) == 3 and parts[1] == 'img' and find(site, parts[0]):
             path = os.path.join(DATA, site, parts[0], parts[2])
             if os.path.isfile(path):
                 with open(path, 'rb') as f:
