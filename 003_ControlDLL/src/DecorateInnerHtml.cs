@@ -28,8 +28,12 @@ namespace ControlDLL
              foreach (Match m in fontList)
              {
                  // Removal runs over the whole page, article included, and deletes every
-                 // occurrence of the captured text, not only this match.
-                 initialHtml = initialHtml.Replace(m.Groups["style"].Value, "");
+                 // occurrence of the captured text, not only this match. A bare <font> captures
+                 // nothing, so there is nothing to delete.
+                 if (m.Groups["style"].Value != "")
+                 {
+                     initialHtml = initialHtml.Replace(m.Groups["style"].Value, "");
+                 }
              }
 
              return initialHtml;

@@ -92,6 +92,7 @@ namespace ControlDLL
                         //替换文件中的图片链接为本地图片的链接
                         article.ArticleContent = article.ArticleContent.Replace(ai.PicUrl, articleTitle + @"/" + ai.PicName + fileSuffix);
                     }
+                    webClient.Dispose();
                 }
             }
             catch (Exception ex)
@@ -118,13 +119,13 @@ namespace ControlDLL
             // Uses the same filtered title as the image folder, so relative links like
             // "title/0.jpg" resolve from this html file.
             var filePath = System.Windows.Forms.Application.StartupPath + @"\DownLoad\" + fileName + @".html";
-            System.IO.FileStream fs = new FileStream(filePath, FileMode.Create);
-            StreamWriter streamWriter = new StreamWriter(fs);
-            string decorateHtml = DecorateInnerHtml.Decorate(innerHtml, fileName, article.ArticleUrl, time, article.ArticleType, article.ArticleContent, font);
-            streamWriter.Write(decorateHtml);
-            streamWriter.Flush();
-            streamWriter.Close();
-            fs.Close();
+            using (System.IO.FileStream fs = new FileStream(filePath, FileMode.Create))
+            using (StreamWriter streamWriter = new StreamWriter(fs))
+            {
+                string decorateHtml = DecorateInnerHtml.Decorate(innerHtml, fileName, article.ArticleUrl, time, article.ArticleType, article.ArticleContent, font);
+                streamWriter.Write(decorateHtml);
+                streamWriter.Flush();
+            }
         }
 
         /// <summary>

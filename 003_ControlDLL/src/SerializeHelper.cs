@@ -25,13 +25,13 @@ namespace ControlDLL
             {
                 try
                 {
-                    FileStream fileStream = null;
-                    fileStream = new FileStream(System.Windows.Forms.Application.StartupPath + @"\Regex\" + regexFile, FileMode.Open);
-                    BinaryFormatter formatter = new BinaryFormatter();
+                    using (FileStream fileStream = new FileStream(System.Windows.Forms.Application.StartupPath + @"\Regex\" + regexFile, FileMode.Open))
+                    {
+                        BinaryFormatter formatter = new BinaryFormatter();
 
-                    //通过序列化将正则表达式对外输出
-                    blogRegex = (BlogRegex)formatter.Deserialize(fileStream);
-                    fileStream.Close();
+                        //通过序列化将正则表达式对外输出
+                        blogRegex = (BlogRegex)formatter.Deserialize(fileStream);
+                    }
                 }
                 catch (Exception ex)
                 {

@@ -12,8 +12,8 @@ namespace BlogDownLoad.Tests
         {
             string page = DecorateInnerHtml.Decorate(
                 "<h1>ArticleDownLoadTitle</h1><a href=\"ArticleDownLoadUrl\">ArticleDownLoadType ArticleDownLoadTime</a>ArticleDownLoadContent",
-                "标题", "http://x/1", "2012-01-01", "随笔", "<font color=\"red\">红</font>", "<font\\s*(?<style>.*?)>");
-            Assert.Equal("<h1>标题</h1><a href=\"http://x/1\">随笔 2012-01-01</a><font >红</font>", page);
+                "标题", "http://x/1", "2012-01-01", "随笔", "<font color=\"red\">红</font><font>绿</font>", "<font\\s*(?<style>.*?)>");
+            Assert.Equal("<h1>标题</h1><a href=\"http://x/1\">随笔 2012-01-01</a><font >红</font><font>绿</font>", page);
         }
 
         [Fact]
