@@ -15,6 +15,8 @@ namespace BlogBLL
 
         private string url="";
 
+        private ArticleHtml articleHtml = new ArticleHtml();
+
         /// <summary>
         /// 构造，设置正则、文章地址、网页html
         /// </summary>
@@ -29,16 +31,16 @@ namespace BlogBLL
             regex = RegexConfig.ReadRegexConfig(type);
 
             // WebType must be exactly "UTF8" or "Default"; any other value fetches nothing and
-            // leaves ArticleHtml.Content as it was.
+            // leaves the page null.
             switch (WebType)
             {
                 case "UTF8":
-                    // The page is kept in a static field that every ArticleInfo shares, so a newer
-                    // instance replaces the page an older one will parse.
-                    ArticleHtml.Content = GetWebHtml.GetHtmlUTF8(url);
+                    // Each ArticleInfo keeps its own page, so the download batches that run at the
+                    // same time each parse the article they fetched.
+                    articleHtml.Content = GetWebHtml.GetHtmlUTF8(url);
                     break;
                 case "Default":
-                    ArticleHtml.Content = GetWebHtml.GetHtmlDefault(url);
+                    articleHtml.Content = GetWebHtml.GetHtmlDefault(url);
                     break;
             }
         }
@@ -49,14 +51,13 @@ namespace BlogBLL
         /// <returns></returns>
         public Article GetArticle()
         {
-            // Parses the page held in the shared ArticleHtml.Content, which may belong to the most
-            // recently built ArticleInfo rather than this one.
+            // Parses the page this ArticleInfo fetched.
             Article article=GetArticleInfo.GetArticleContent(
                 regex.ArticleContent, 
                 regex.ArticleType,
                 regex.ArticleImages,
                 url,
-                ArticleHtml.Content
+                articleHtml.Content
                 );
             return article;
         }

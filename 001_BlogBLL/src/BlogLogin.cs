@@ -18,7 +18,7 @@ namespace BlogBLL
         /// <param name="webType"></param>
         public static string Login(string url, string Type, string webType)
         {
-            if (!url.StartsWith("http://"))
+            if (!url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) && !url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
             {
                 url = "http://" + url.Trim();
             }

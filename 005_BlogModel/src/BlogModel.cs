@@ -50,9 +50,8 @@ namespace BlogModel
     public class ArticleHtml
     {
         /// <summary>
-        /// Content is static, so every ArticleHtml instance shares one value, and loading a second
-        /// article overwrites the first.
+        /// One article's page; each ArticleInfo holds its own.
         /// </summary>
-        public static string Content { get; set; }
+        public string Content { get; set; }
     }    
 }

@@ -125,14 +125,17 @@ namespace BlogDownLoad.Tests
         {
             List<ArticleList> list = List(type, listUrl);
 
-            Article article = new ArticleInfo(type, list[0].ArticleUrl, Sites[type][0]).GetArticle();
+            // Both are fetched before either is read, as two download batches do at once.
+            ArticleInfo first = new ArticleInfo(type, list[0].ArticleUrl, Sites[type][0]);
+            ArticleInfo second = new ArticleInfo(type, list[1].ArticleUrl, Sites[type][0]);
+            Article article = first.GetArticle();
             Assert.Contains("周末去郊外踏青", article.ArticleContent);
             Assert.Equal("游记", article.ArticleType);
             Assert.Equal(2, article.ArticleImages.Count);
             Assert.EndsWith("/img/spring.png", article.ArticleImages[0].PicUrl);
             Assert.EndsWith("/img/river.gif", article.ArticleImages[1].PicUrl);
 
-            article = new ArticleInfo(type, list[1].ArticleUrl, Sites[type][0]).GetArticle();
+            article = second.GetArticle();
             string preview = InnerHtml.DecorateHtml(list[1].ArticleTitle, list[1].ArticleUrl, list[1].ArticleTime, article.ArticleType, article.ArticleContent, type);
             Assert.Contains("<title>读书笔记：红楼梦</title>", preview);
             Assert.Contains(list[1].ArticleUrl, preview);
@@ -163,5 +166,6 @@ namespace BlogDownLoad.Tests
             Assert.Equal(File.ReadAllBytes(Path.Combine(images, "spring.png")), File.ReadAllBytes(Path.Combine(folder, name, "0.png")));
             Assert.Equal(File.ReadAllBytes(Path.Combine(images, "river.gif")), File.ReadAllBytes(Path.Combine(folder, name, "1.gif")));
         }
+
     }
 }
