@@ -14,6 +14,8 @@ namespace BlogDownLoad
         private int end = 1;//读取结束页
         private int blogNum = 0;//文章总数
         private int threadNum = 10;//下载线程数
+        private int pagesLeft = 0;//未读完的页数
+        private int failNum = 0;//下载失败的文章数
         public int downLoadNow = 1;//当前正在下载的线程
         private bool[] complate;//各网页下载完成情况
 
@@ -56,12 +58,12 @@ namespace BlogDownLoad
 
             tvBlogList.Nodes.Clear();
             //判断是否为多页文章
-            if (chkAllowPages.Checked && txtBlogUrl.Text.IndexOf('*') != -1 && txtStart.Text != "" && txtEnd.Text != "")
+            // Page boxes that are not numbers, or a start after the end, read the single page.
+            if (chkAllowPages.Checked && txtBlogUrl.Text.IndexOf('*') != -1 && txtStart.Text != "" && txtEnd.Text != ""
+                && Int32.TryParse(txtStart.Text.Trim(), out start) && Int32.TryParse(txtEnd.Text.Trim(), out end) && start <= end)
             {
 
-                // Int32.Parse throws on text that is not a number; no check is made before this.
-                start = Int32.Parse(txtStart.Text.Trim());
-                end = Int32.Parse(txtEnd.Text.Trim());
+                pagesLeft = end - start + 1;
                 btnShow.Enabled = false;
                 btnDownload.Enabled = false;
                 for (int i = start; i <= end; i++)
@@ -73,6 +75,7 @@ namespace BlogDownLoad
             }
             else//是单页内容
             {
+                pagesLeft = 1;
                 System.Threading.Thread th = new System.Threading.Thread((getList));
                 th.Name = "1";
                 th.Start("1");
@@ -133,7 +136,7 @@ namespace BlogDownLoad
             }
             timer1.Enabled = false;
             //下载完毕
-            lblNum.Text = "全部下载完毕！";
+            lblNum.Text = "全部下载完毕！" + (failNum > 0 ? failNum + "篇下载失败！" : "");
             btnUnDownload.Visible = false;
             btnShow.Enabled = true;
         }
@@ -154,6 +157,7 @@ namespace BlogDownLoad
                 //初始化下载完成情况
                 complate = new bool[tvBlogList.Nodes.Count];
                 downLoadNow = 1;
+                failNum = 0;
                 DownMain();
 
                 timer1.Enabled = true;
@@ -231,12 +235,21 @@ namespace BlogDownLoad
                 // cross-thread check being turned off in the constructor. downLoadNow is shared by
                 // all batches without locking, so the number shown is only approximate.
                 lblNum.Text = "共有" + blogNum + "帖，第" + downLoadNow + "个网页正在下载";
-                // 获得文章内容
-                BlogBLL.ArticleInfo article = new BlogBLL.ArticleInfo("Baidu", tvBlogList.Nodes[i].Nodes[0].Text, "Default");
-                //下载文章
-                article.DownLoadArticle(article.GetArticle(), tvBlogList.Nodes[i].Text, tvBlogList.Nodes[i].Nodes[1].Text);
-                lblNum.Text = "第" + downLoadNow + "页下载结束！";
-                //下载完成该网页
+                try
+                {
+                    // 获得文章内容
+                    BlogBLL.ArticleInfo article = new BlogBLL.ArticleInfo("Baidu", tvBlogList.Nodes[i].Nodes[0].Text, "Default");
+                    //下载文章
+                    article.DownLoadArticle(article.GetArticle(), tvBlogList.Nodes[i].Text, tvBlogList.Nodes[i].Nodes[1].Text);
+                    lblNum.Text = "第" + downLoadNow + "页下载结束！";
+                }
+                catch (Exception ex)
+                {
+                    // A failed article is counted for timer1_Tick, and the batch goes on.
+                    Console.WriteLine(ex.Message);
+                    System.Threading.Interlocked.Increment(ref failNum);
+                }
+                //下载完成该网页（成功或失败）
                 complate[i] = true;
                 ///用于显示下载到了第几个
                 downLoadNow++;
@@ -266,9 +279,8 @@ namespace BlogDownLoad
                 tvBlogList.Invoke(d, article.GetArticleList());
                 lblNum.Text = "列表读取完毕！";
 
-                // Buttons come back on only when the thread named after the end page finishes;
-                // with several pages that thread may not be the last one to finish.
-                if (System.Threading.Thread.CurrentThread.Name == end.ToString())
+                // Buttons come back on once every page thread has added its list.
+                if (--pagesLeft == 0)
                 {
                     btnShow.Enabled = true;
                     btnDownload.Enabled = true;

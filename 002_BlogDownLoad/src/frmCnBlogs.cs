@@ -15,6 +15,8 @@ namespace BlogDownLoad
         int end = 1;
         int blogNum = 0;
         int threadNum = 10;
+        int pagesLeft = 0;
+        int failNum = 0;
         public int downLoadNow = 1;
 
         bool[] complate;
@@ -49,19 +51,19 @@ namespace BlogDownLoad
         {
             tvBlogList.Nodes.Clear();
 
-            // Paging needs all four conditions: the box checked, a '*' in the URL to substitute,
-            // and both page numbers filled. Otherwise only page "1" is read.
-            if (chkAllowPages.Checked && txtBlogUrl.Text.IndexOf('*') != -1 && txtStart.Text != "" && txtEnd.Text != "")
+            // Paging needs all these conditions: the box checked, a '*' in the URL to substitute,
+            // and both page boxes holding numbers, the start not after the end. Otherwise only
+            // page "1" is read.
+            if (chkAllowPages.Checked && txtBlogUrl.Text.IndexOf('*') != -1 && txtStart.Text != "" && txtEnd.Text != ""
+                && int.TryParse(txtStart.Text.Trim(), out start) && int.TryParse(txtEnd.Text.Trim(), out end) && start <= end)
             {
-                start = int.Parse(txtStart.Text.Trim());
-                end = int.Parse(txtEnd.Text.Trim());
+                pagesLeft = end - start + 1;
 
                 btnShow.Enabled = false;
                 btnDownload.Enabled = false;
 
-                // One thread per page, named by its page number. getList relies on that name to
-                // spot the thread for the last page, so start must not exceed end. Example: pages
-                // 2 to 4 start threads "2", "3" and "4".
+                // One thread per page, named by its page number for the status text. Example:
+                // pages 2 to 4 start threads "2", "3" and "4".
                 for (int i = start; i <= end; i++)
                 {
                     Thread th = new Thread(new ParameterizedThreadStart(getList));
@@ -73,6 +75,7 @@ namespace BlogDownLoad
             else
             {
                 string url = txtBlogUrl.Text.Trim();
+                pagesLeft = 1;
                 Thread th = new Thread(new ParameterizedThreadStart(getList));
                 th.Name = "1";
                 th.Start("1");
@@ -114,7 +117,7 @@ namespace BlogDownLoad
             }
 
             timer1.Enabled = false;
-            lblNum.Text = "全部下载完毕！";
+            lblNum.Text = "全部下载完毕！" + (failNum > 0 ? failNum + "篇下载失败！" : "");
             btnUnDownload.Visible = false;
 
             btnShow.Enabled = true;
@@ -134,6 +137,7 @@ namespace BlogDownLoad
                 complate = new bool[tvBlogList.Nodes.Count];
 
                 downLoadNow = 1;
+                failNum = 0;
                 DownMain();
                 
                 timer1.Enabled = true;
@@ -213,11 +217,20 @@ namespace BlogDownLoad
             {
                 lblNum.Text = "共有" + blogNum + "帖，第" + downLoadNow + "个网页正在下载";
 
-                ArticleInfo article = new ArticleInfo("CnBlogs", tvBlogList.Nodes[i].Nodes[0].Text, "UTF8");
-                
-                article.DownLoadArticle(article.GetArticle(), tvBlogList.Nodes[i].Text, tvBlogList.Nodes[i].Nodes[1].Text);
+                try
+                {
+                    ArticleInfo article = new ArticleInfo("CnBlogs", tvBlogList.Nodes[i].Nodes[0].Text, "UTF8");
 
-                lblNum.Text = "第" + downLoadNow + "页下载结束！";
+                    article.DownLoadArticle(article.GetArticle(), tvBlogList.Nodes[i].Text, tvBlogList.Nodes[i].Nodes[1].Text);
+
+                    lblNum.Text = "第" + downLoadNow + "页下载结束！";
+                }
+                catch (Exception ex)
+                {
+                    // A failed article is counted for timer1_Tick, and the batch goes on.
+                    Console.WriteLine(ex.Message);
+                    Interlocked.Increment(ref failNum);
+                }
                 complate[i] = true;
 
                 // Shared by every batch without locking. It drives the status text only and does
@@ -245,9 +258,8 @@ namespace BlogDownLoad
 
                 lblNum.Text = "列表读取完毕！";
 
-                // Buttons are re-enabled when the thread named after the last page finishes, even
-                // if earlier pages are still waiting for the lock.
-                if (Thread.CurrentThread.Name == end.ToString())
+                // Buttons are re-enabled once every page thread has added its list.
+                if (--pagesLeft == 0)
                 {
                     btnShow.Enabled = true;
                     btnDownload.Enabled = true;

@@ -32,6 +32,14 @@ namespace BlogDownLoad
         /// 线程数
         /// </summary>
         int threadNum = 10;
+        /// <summary>
+        /// 未读完的页数
+        /// </summary>
+        int pagesLeft = 0;
+        /// <summary>
+        /// 下载失败的文章数
+        /// </summary>
+        int failNum = 0;
         public int downLoadNow = 1;
         public delegate void setTreeNode(List<ArticleList> articleList);
         public delegate void downLoad(int fen,int nudoNum);
@@ -71,17 +79,16 @@ namespace BlogDownLoad
         {
             tvBlogList.Nodes.Clear();
             // Several pages are fetched only when paging is checked, the address contains '*', and
-            // both page boxes are filled; otherwise only page 1 is fetched, with '*' replaced by
-            // "1".
-            if (chkAllowPages.Checked && txtBlogUrl.Text.IndexOf('*') != -1 && txtStart.Text != "" && txtEnd.Text != "")
+            // both page boxes hold numbers with the start not after the end; otherwise only page 1
+            // is fetched, with '*' replaced by "1".
+            if (chkAllowPages.Checked && txtBlogUrl.Text.IndexOf('*') != -1 && txtStart.Text != "" && txtEnd.Text != ""
+                && int.TryParse(txtStart.Text.Trim(), out start) && int.TryParse(txtEnd.Text.Trim(), out end) && start <= end)
             {
-                // int.Parse throws on text that is not a number, and nothing catches it here.
-                start = int.Parse(txtStart.Text.Trim());
-                end = int.Parse(txtEnd.Text.Trim());
+                pagesLeft = end - start + 1;
                 btnShow.Enabled = false;
                 btnDownload.Enabled = false;
                 // One thread per page, each named by its page number so getList can report
-                // progress and spot the last page.
+                // progress.
                 for (int pages = start; pages <= end; pages++)
                 {
                     Thread thList = new Thread(getList);
@@ -91,6 +98,7 @@ namespace BlogDownLoad
             }
             else
             {
+                pagesLeft = 1;
                 Thread thList = new Thread(getList);
                 thList.Name = "1";
                 thList.Start("1");
@@ -146,7 +154,7 @@ namespace BlogDownLoad
                 }
             }
             timer1.Enabled = false;
-            lblNum.Text="全部下载完毕！";
+            lblNum.Text="全部下载完毕！" + (failNum > 0 ? failNum + "篇下载失败！" : "");
             btnUnDownload.Visible = false;
             btnShow.Enabled = true;
         }
@@ -166,6 +174,7 @@ namespace BlogDownLoad
                 // position, so the tree must not change while downloading.
                 complate = new bool[tvBlogList.Nodes.Count];
                 downLoadNow = 1;
+                failNum = 0;
                 DownMain();
                 timer1.Enabled = true;
             }
@@ -253,11 +262,20 @@ namespace BlogDownLoad
             for (int i = startNum; i < endNum; i++)
             {
                 lblNum.Text = "共有" + blogNum + "帖，第" + downLoadNow + "个网页正在下载";
-                ArticleInfo articleInfo = new ArticleInfo("Sina", tvBlogList.Nodes[i].Nodes[0].Text, "UTF8");
-                articleInfo.DownLoadArticle(articleInfo.GetArticle(), tvBlogList.Nodes[i].Text, tvBlogList.Nodes[i].Nodes[1].Text);
-                lblNum.Text = "第" + downLoadNow + "页下载结束！";
-                // Each index is set by only one batch, and timer1_Tick reads this array to tell
-                // when every article is done.
+                try
+                {
+                    ArticleInfo articleInfo = new ArticleInfo("Sina", tvBlogList.Nodes[i].Nodes[0].Text, "UTF8");
+                    articleInfo.DownLoadArticle(articleInfo.GetArticle(), tvBlogList.Nodes[i].Text, tvBlogList.Nodes[i].Nodes[1].Text);
+                    lblNum.Text = "第" + downLoadNow + "页下载结束！";
+                }
+                catch (Exception ex)
+                {
+                    // A failed article is counted for timer1_Tick, and the batch goes on.
+                    Console.WriteLine(ex.Message);
+                    Interlocked.Increment(ref failNum);
+                }
+                // Each index is set by only one batch, whether its article was saved or failed,
+                // and timer1_Tick reads this array to tell when every article is done.
                 complate[i] = true;
                 // Several batches increment this without a lock, so the count shown in lblNum is a
                 // progress hint, not an exact index.
@@ -277,9 +295,8 @@ namespace BlogDownLoad
                 // Nodes are added through Invoke so the tree is changed on the UI thread.
                 tvBlogList.Invoke(set, articleListInfo.GetArticleList());
                 lblNum.Text = "列表读取完毕！";
-                // The buttons come back only on the thread whose name equals end; other page
-                // threads may still be waiting on the lock at that moment.
-                if (Thread.CurrentThread.Name == end.ToString())
+                // The buttons come back once every page thread has added its list.
+                if (--pagesLeft == 0)
                 {
                     btnShow.Enabled = true;
                     btnDownload.Enabled = true;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -167,5 +168,113 @@ namespace BlogDownLoad.Tests
             Assert.Equal(File.ReadAllBytes(Path.Combine(images, "river.gif")), File.ReadAllBytes(Path.Combine(folder, name, "1.gif")));
         }
 
+        private static T Find<T>(Form window, string name) where T : Control
+        {
+            return (T)window.Controls.Find(name, true).Single();
+        }
+
+        private static string Status(Form window, string name)
+        {
+            return Find<StatusStrip>(window, "ssBlog").Items[name].Text;
+        }
+
+        /// <summary>
+        /// Pumps the window's messages, as its own loop would, until done holds or ten seconds pass.
+        /// </summary>
+        private static bool Until(Func<bool> done)
+        {
+            for (int i = 0; i < 200 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            return done();
+        }
+
+        /// <summary>
+        /// Opens the site's downloader window, logs in with its address and sets the page boxes.
+        /// </summary>
+        private static Form LoggedIn(string type, string listUrl, string start, string end)
+        {
+            Type windowType = type == "Sina" ? typeof(frmSinaBlog) : type == "Baidu" ? typeof(frmBaiduBlog) : typeof(frmCnBlogs);
+            Form window = (Form)Activator.CreateInstance(windowType);
+            window.Show();
+            Find<Button>(window, "btnLogin").PerformClick();
+            Assert.True(Until(() => Status(window, "lblBlogInfo").StartsWith("博客标题") && Find<Button>(window, "btnLogin").Enabled));
+            Find<TextBox>(window, "txtBlogUrl").Text = listUrl;
+            Find<CheckBox>(window, "chkAllowPages").Checked = true;
+            Find<TextBox>(window, "txtStart").Text = start;
+            Find<TextBox>(window, "txtEnd").Text = end;
+            return window;
+        }
+
+        [Theory]
+        [InlineData("Sina", "http://blog.sina.com.cn/s/articlelist_1234567890_0_*.html", 1)]
+        [InlineData("Baidu", "http://hi.baidu.com/exampleuser/blog/index/*", 0)]
+        [InlineData("CnBlogs", "http://www.cnblogs.com/dralavik/default.html?page=*&OnlyTitle=1", 1)]
+        public void ShowAndDownloadComeBackOnlyWhenEveryPageIsListed(string type, string listUrl, int first)
+        {
+            Form window = LoggedIn(type, listUrl, first.ToString(), (first + 2).ToString());
+            for (int run = 0; run < 3; run++)
+            {
+                // The page threads are held at the window's lock until all have started, so the
+                // order in which they list is left to the scheduler.
+                lock (window)
+                {
+                    Find<Button>(window, "btnShow").PerformClick();
+                    Thread.Sleep(100);
+                }
+                Assert.True(Until(() => Find<Button>(window, "btnDownload").Enabled));
+                Assert.Equal(4, Find<TreeView>(window, "tvBlogList").Nodes.Count);
+            }
+            window.Dispose();
+        }
+
+        [Fact]
+        public void AFailedArticleIsCountedAndTheRestAreDownloaded()
+        {
+            Form window = LoggedIn("Baidu", "http://hi.baidu.com/exampleuser/blog/index/*", "0", "1");
+            TreeView tree = Find<TreeView>(window, "tvBlogList");
+            Find<Button>(window, "btnShow").PerformClick();
+            Assert.True(Until(() => Find<Button>(window, "btnDownload").Enabled && tree.Nodes.Count == 4));
+            tree.Nodes[0].Nodes[0].Text = "http://hi.baidu.com/exampleuser/item/none";
+            string last = Path.Combine(Application.StartupPath, "DownLoad", ControlDLL.DownLoadArticle.Filter(tree.Nodes[3].Text) + ".html");
+            File.Delete(last);
+
+            // Answers Yes in the confirm box, which runs its own message loop on this thread.
+            var answer = new System.Windows.Forms.Timer { Interval = 100 };
+            answer.Tick += (sender, e) =>
+            {
+                Form confirm = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Text == "确认下载");
+                if (confirm != null)
+                {
+                    confirm.DialogResult = DialogResult.Yes;
+                }
+            };
+            answer.Start();
+            Find<Button>(window, "btnDownload").PerformClick();
+            answer.Stop();
+            Assert.True(Until(() => Status(window, "lblNum").StartsWith("全部下载完毕")));
+            Assert.Equal("全部下载完毕！1篇下载失败！", Status(window, "lblNum"));
+            Assert.True(File.Exists(last));
+            window.Dispose();
+        }
+
+        [Theory]
+        [InlineData("Sina", "http://blog.sina.com.cn/s/articlelist_1234567890_0_*.html", "一", "2", 3)]
+        [InlineData("Sina", "http://blog.sina.com.cn/s/articlelist_1234567890_0_*.html", "2", "1", 3)]
+        [InlineData("Baidu", "http://hi.baidu.com/exampleuser/blog/index/*", "一", "1", 1)]
+        [InlineData("Baidu", "http://hi.baidu.com/exampleuser/blog/index/*", "1", "0", 1)]
+        [InlineData("CnBlogs", "http://www.cnblogs.com/dralavik/default.html?page=*&OnlyTitle=1", "一", "2", 3)]
+        [InlineData("CnBlogs", "http://www.cnblogs.com/dralavik/default.html?page=*&OnlyTitle=1", "2", "1", 3)]
+        public void PageBoxesThatGiveNoPagesListPageOne(string type, string listUrl, string start, string end, int count)
+        {
+            Form window = LoggedIn(type, listUrl, start, end);
+
+            Find<Button>(window, "btnShow").PerformClick();
+            Assert.True(Until(() => Find<Button>(window, "btnShow").Enabled && Find<Button>(window, "btnDownload").Enabled && Find<TreeView>(window, "tvBlogList").Nodes.Count > 0));
+            Assert.Equal(count, Find<TreeView>(window, "tvBlogList").Nodes.Count);
+            window.Dispose();
+        }
     }
 }
