@@ -25,8 +25,22 @@ namespace BlogBLL
 
             // Fetching the page and filling in title, uid and avatar must both happen before the
             // article list address is requested.
-            BlogInfo blog = new BlogInfo(Type, url, webType);
-            blog.SetBlogInfo();
+            try
+            {
+                BlogInfo blog = new BlogInfo(Type, url, webType);
+                blog.SetBlogInfo();
+            }
+            catch (Exception ex)
+            {
+                // No saved patterns, or no page from GetHtmlDefault: the login failed.
+                Console.WriteLine(ex.Message);
+                return "";
+            }
+            // A page that shows no uid is not the blog's, so the login failed too.
+            if (BlogModel.Blog.Uid == "")
+            {
+                return "";
+            }
 
             return GetArticleListUrl.Login(Type);
 

@@ -99,6 +99,14 @@ namespace BlogDownLoad.Tests
         }
 
         [Theory]
+        [InlineData("Baidu", "hi.baidu.com/nobody")]
+        [InlineData("CnBlogs", "http://www.cnblogs.com/nobody")]
+        public void LoginToAnAddressWithNoBlogFails(string type, string address)
+        {
+            Assert.Equal("", BlogLogin.Login(address, type, Sites[type][0]));
+        }
+
+        [Theory]
         [InlineData("Sina", "http://blog.sina.com.cn/s/articlelist_1234567890_0_*.html", 1)]
         [InlineData("Baidu", "http://hi.baidu.com/exampleuser/blog/index/*", 0)]
         [InlineData("CnBlogs", "http://www.cnblogs.com/dralavik/default.html?page=*&OnlyTitle=1", 1)]
