@@ -25,7 +25,8 @@ namespace BlogBLL
                     ArticleListHtml.Content = GetWebHtml.GetHtmlUTF8(url);
                     break;
                 case "Default":
-                    ArticleListHtml.Content = GetWebHtml.GetHtmlDefault(url);
+                    // A page that can't be fetched lists nothing, as on the UTF8 sites.
+                    ArticleListHtml.Content = GetWebHtml.GetHtmlDefault(url) ?? "";
                     break;
             }
         }

@@ -124,6 +124,7 @@ namespace BlogDownLoad.Tests
             Assert.Equal("2012-01-23 00:01", page2[0].ArticleTime);
             Assert.Contains("104", page2[0].ArticleUrl);
             Assert.Empty(List(type, listUrl.Replace("*", (first + 2).ToString())));
+            Assert.Empty(List(type, new Uri(listUrl).GetLeftPart(UriPartial.Authority) + "/nobody"));
         }
 
         [Theory]
