@@ -25,7 +25,8 @@ namespace BlogDownLoad
         public frmBaiduBlog()
         {
             InitializeComponent();
-            //允许跨线程访问控件
+            //允许跨线程访问控件: worker threads read the address box and the tree directly; what
+            //they change goes through Invoke.
             Control.CheckForIllegalCrossThreadCalls = false;
         }
         /// <summary>
@@ -231,17 +232,16 @@ namespace BlogDownLoad
             // top-level tree nodes.
             for (int i = startNum; i < endNum; i++)
             {
-                // Runs on a pool thread and writes to the label directly, relying on the
-                // cross-thread check being turned off in the constructor. downLoadNow is shared by
-                // all batches without locking, so the number shown is only approximate.
-                lblNum.Text = "共有" + blogNum + "帖，第" + downLoadNow + "个网页正在下载";
+                // Runs on a pool thread and writes to the label through Invoke. downLoadNow is
+                // shared by all batches without locking, so the number shown is only approximate.
+                this.Invoke(new MethodInvoker(delegate { lblNum.Text = "共有" + blogNum + "帖，第" + downLoadNow + "个网页正在下载"; }));
                 try
                 {
                     // 获得文章内容
                     BlogBLL.ArticleInfo article = new BlogBLL.ArticleInfo("Baidu", tvBlogList.Nodes[i].Nodes[0].Text, "Default");
                     //下载文章
                     article.DownLoadArticle(article.GetArticle(), tvBlogList.Nodes[i].Text, tvBlogList.Nodes[i].Nodes[1].Text);
-                    lblNum.Text = "第" + downLoadNow + "页下载结束！";
+                    this.Invoke(new MethodInvoker(delegate { lblNum.Text = "第" + downLoadNow + "页下载结束！"; }));
                 }
                 catch (Exception ex)
                 {
@@ -269,22 +269,25 @@ namespace BlogDownLoad
             {
 
                 string docUrl = txtBlogUrl.Text.Trim().Replace("*", (string)page);
-                lblNum.Text = "正在读取第" + System.Threading.Thread.CurrentThread.Name + "页数据……";
+                this.Invoke(new MethodInvoker(delegate { lblNum.Text = "正在读取第" + page + "页数据……"; }));
 
 
                 BlogBLL.ArticListInfo article = new BlogBLL.ArticListInfo("Baidu", docUrl, "Default");
                 setTreeNode d = new setTreeNode(SetTreeNode);
-                // Nodes are added through Invoke so the TreeView changes on the UI thread while
-                // the list fetch runs here.
+                // Nodes, labels and buttons change through Invoke on the UI thread while the list
+                // fetch runs here.
                 tvBlogList.Invoke(d, article.GetArticleList());
-                lblNum.Text = "列表读取完毕！";
-
-                // Buttons come back on once every page thread has added its list.
-                if (--pagesLeft == 0)
+                this.Invoke(new MethodInvoker(delegate
                 {
-                    btnShow.Enabled = true;
-                    btnDownload.Enabled = true;
-                }
+                    lblNum.Text = "列表读取完毕！";
+
+                    // Buttons come back on once every page thread has added its list.
+                    if (--pagesLeft == 0)
+                    {
+                        btnShow.Enabled = true;
+                        btnDownload.Enabled = true;
+                    }
+                }));
             }
 
 
@@ -317,27 +320,33 @@ namespace BlogDownLoad
         /// </summary>
         private void GetInfo()
         {
-            btnLogin.Enabled = false;
-            btnDownload.Enabled = false;
-            btnShow.Enabled = false;
+            //控件只在界面线程上通过Invoke修改
+            this.Invoke(new MethodInvoker(delegate
+            {
+                btnLogin.Enabled = false;
+                btnDownload.Enabled = false;
+                btnShow.Enabled = false;
+            }));
             string s = BlogBLL.BlogLogin.Login(txtBlogUrl.Text, "Baidu", "Default");
-            // An empty string from Login means the sign-in failed; on success the returned text
-            // replaces the address box.
-            if (s != "")
+            this.Invoke(new MethodInvoker(delegate
             {
-                btnDownload.Enabled = true;
-                btnShow.Enabled = true;
-                txtBlogUrl.Text = s;
-                lblBlogInfo.Text = "博客标题：" + BlogModel.Blog.BlogTitle + "       登陆ID：" + BlogModel.Blog.Uid + "      ";
+                // An empty string from Login means the sign-in failed; on success the returned text
+                // replaces the address box.
+                if (s != "")
+                {
+                    btnDownload.Enabled = true;
+                    btnShow.Enabled = true;
+                    txtBlogUrl.Text = s;
+                    lblBlogInfo.Text = "博客标题：" + BlogModel.Blog.BlogTitle + "       登陆ID：" + BlogModel.Blog.Uid + "      ";
 
-            }
-            else
-            {
-                MessageBox.Show("登陆失败！");
-            }
-            // Hidden on the UI thread: Mono deadlocks when a form is hidden from a worker thread.
-            this.Invoke(new MethodInvoker(loading.Hide));
-            btnLogin.Enabled = true;
+                }
+                else
+                {
+                    MessageBox.Show("登陆失败！");
+                }
+                loading.Hide();
+                btnLogin.Enabled = true;
+            }));
         }
         /// <summary>
         /// 关闭窗口

@@ -23,15 +23,14 @@ namespace BlogDownLoad
         
         /// <summary>
         /// Downloader form for one blog site. List loading, login and downloads run on worker
-        /// threads that write to controls directly, which only works because cross-thread checks
-        /// are switched off below.
+        /// threads that read the address box and the tree directly, which only works because
+        /// cross-thread checks are switched off below; what they change goes through Invoke.
         /// </summary>
         public frmCnBlogs()
         {
             InitializeComponent();
 
-            // Without this, worker threads touching labels, buttons and the tree would throw on
-            // every status update.
+            // Without this, worker threads reading the address box and the tree would throw.
             Control.CheckForIllegalCrossThreadCalls = false;
         }
 
@@ -215,7 +214,7 @@ namespace BlogDownLoad
         {
             for (int i = startNum; i < endNum; i++)
             {
-                lblNum.Text = "共有" + blogNum + "帖，第" + downLoadNow + "个网页正在下载";
+                this.Invoke(new MethodInvoker(delegate { lblNum.Text = "共有" + blogNum + "帖，第" + downLoadNow + "个网页正在下载"; }));
 
                 try
                 {
@@ -223,7 +222,7 @@ namespace BlogDownLoad
 
                     article.DownLoadArticle(article.GetArticle(), tvBlogList.Nodes[i].Text, tvBlogList.Nodes[i].Nodes[1].Text);
 
-                    lblNum.Text = "第" + downLoadNow + "页下载结束！";
+                    this.Invoke(new MethodInvoker(delegate { lblNum.Text = "第" + downLoadNow + "页下载结束！"; }));
                 }
                 catch (Exception ex)
                 {
@@ -248,22 +247,26 @@ namespace BlogDownLoad
             {
                 string url = txtBlogUrl.Text.Trim().Replace("*", (string)page);
 
-                lblNum.Text = "正在读取第" + Thread.CurrentThread.Name + "页数据……";
+                this.Invoke(new MethodInvoker(delegate { lblNum.Text = "正在读取第" + page + "页数据……"; }));
 
                 ArticListInfo list = new ArticListInfo("CnBlogs", url, "UTF8");
 
                 setTreeNode setTree = new setTreeNode(SetTreeNode);
-                // Nodes must be added on the UI thread, so the list is handed over through Invoke.
+                // Nodes, labels and buttons must be changed on the UI thread, so they are handed
+                // over through Invoke.
                 tvBlogList.Invoke(setTree, list.GetArticleList());
 
-                lblNum.Text = "列表读取完毕！";
-
-                // Buttons are re-enabled once every page thread has added its list.
-                if (--pagesLeft == 0)
+                this.Invoke(new MethodInvoker(delegate
                 {
-                    btnShow.Enabled = true;
-                    btnDownload.Enabled = true;
-                }
+                    lblNum.Text = "列表读取完毕！";
+
+                    // Buttons are re-enabled once every page thread has added its list.
+                    if (--pagesLeft == 0)
+                    {
+                        btnShow.Enabled = true;
+                        btnDownload.Enabled = true;
+                    }
+                }));
             }
         }
 
@@ -283,28 +286,34 @@ namespace BlogDownLoad
 
         private void GetInfo()
         {
-            btnLogin.Enabled = false;
-            btnDownload.Enabled = false;
-            btnShow.Enabled = false;
+            // Controls are changed through Invoke, on the UI thread.
+            this.Invoke(new MethodInvoker(delegate
+            {
+                btnLogin.Enabled = false;
+                btnDownload.Enabled = false;
+                btnShow.Enabled = false;
+            }));
             // An empty result means login failed. On success the returned page replaces the URL
             // box contents.
             string indexPage = BlogLogin.Login(txtBlogUrl.Text, "CnBlogs", "UTF8");
 
-            if (indexPage != "")
+            this.Invoke(new MethodInvoker(delegate
             {
-                btnDownload.Enabled = true;
-                btnShow.Enabled = true;
-                txtBlogUrl.Text = indexPage;
-                lblBlogInfo.Text = "博客标题：" + Blog.BlogTitle + "       登陆ID：" + Blog.Uid+"      ";
-            }
-            else
-            {
-                MessageBox.Show("登陆失败！");
-            }
+                if (indexPage != "")
+                {
+                    btnDownload.Enabled = true;
+                    btnShow.Enabled = true;
+                    txtBlogUrl.Text = indexPage;
+                    lblBlogInfo.Text = "博客标题：" + Blog.BlogTitle + "       登陆ID：" + Blog.Uid+"      ";
+                }
+                else
+                {
+                    MessageBox.Show("登陆失败！");
+                }
 
-            // Hidden on the UI thread: Mono deadlocks when a form is hidden from a worker thread.
-            this.Invoke(new MethodInvoker(loading.Hide));
-            btnLogin.Enabled = true;
+                loading.Hide();
+                btnLogin.Enabled = true;
+            }));
         }
         #endregion
 

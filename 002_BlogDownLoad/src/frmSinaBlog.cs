@@ -46,8 +46,9 @@ namespace BlogDownLoad
         public frmSinaBlog()
         {
             InitializeComponent();
-            // Worker threads set control properties directly, and this switches off the WinForms
-            // check that would otherwise throw on those cross-thread calls.
+            // Worker threads read the address box and the tree directly, and this switches off the
+            // WinForms check that would otherwise throw on those reads; what they change goes
+            // through Invoke.
             CheckForIllegalCrossThreadCalls = false;
         }
         /// <summary>
@@ -261,12 +262,12 @@ namespace BlogDownLoad
         {
             for (int i = startNum; i < endNum; i++)
             {
-                lblNum.Text = "共有" + blogNum + "帖，第" + downLoadNow + "个网页正在下载";
+                this.Invoke(new MethodInvoker(delegate { lblNum.Text = "共有" + blogNum + "帖，第" + downLoadNow + "个网页正在下载"; }));
                 try
                 {
                     ArticleInfo articleInfo = new ArticleInfo("Sina", tvBlogList.Nodes[i].Nodes[0].Text, "UTF8");
                     articleInfo.DownLoadArticle(articleInfo.GetArticle(), tvBlogList.Nodes[i].Text, tvBlogList.Nodes[i].Nodes[1].Text);
-                    lblNum.Text = "第" + downLoadNow + "页下载结束！";
+                    this.Invoke(new MethodInvoker(delegate { lblNum.Text = "第" + downLoadNow + "页下载结束！"; }));
                 }
                 catch (Exception ex)
                 {
@@ -289,18 +290,21 @@ namespace BlogDownLoad
             lock (this)
             {
                 string url = txtBlogUrl.Text.Trim().Replace("*", (string)page);
-                lblNum.Text = "正在读取第" + Thread.CurrentThread.Name + "页数据……";
+                this.Invoke(new MethodInvoker(delegate { lblNum.Text = "正在读取第" + page + "页数据……"; }));
                 ArticListInfo articleListInfo = new ArticListInfo("Sina", url, "UTF8");
                 setTreeNode set = new setTreeNode(SetTreeNode);
-                // Nodes are added through Invoke so the tree is changed on the UI thread.
+                // Nodes, labels and buttons are changed through Invoke, on the UI thread.
                 tvBlogList.Invoke(set, articleListInfo.GetArticleList());
-                lblNum.Text = "列表读取完毕！";
-                // The buttons come back once every page thread has added its list.
-                if (--pagesLeft == 0)
+                this.Invoke(new MethodInvoker(delegate
                 {
-                    btnShow.Enabled = true;
-                    btnDownload.Enabled = true;
-                }
+                    lblNum.Text = "列表读取完毕！";
+                    // The buttons come back once every page thread has added its list.
+                    if (--pagesLeft == 0)
+                    {
+                        btnShow.Enabled = true;
+                        btnDownload.Enabled = true;
+                    }
+                }));
             }
         }
         private void SetTreeNode(List<ArticleList> articleList)
@@ -317,26 +321,32 @@ namespace BlogDownLoad
         }
         private void GetInfo()
         {
-            btnLogin.Enabled = false;
-            btnDownload.Enabled = false;
-            btnShow.Enabled = false;
+            // Controls are changed through Invoke, on the UI thread; this thread does the login.
+            this.Invoke(new MethodInvoker(delegate
+            {
+                btnLogin.Enabled = false;
+                btnDownload.Enabled = false;
+                btnShow.Enabled = false;
+            }));
             string url = BlogLogin.Login(txtBlogUrl.Text, "Sina", "UTF8");
-            // An empty string from BlogLogin.Login means the lookup failed.
-            if (url != "")
+            this.Invoke(new MethodInvoker(delegate
             {
-                btnDownload.Enabled = true;
-                btnShow.Enabled = true;
-                txtBlogUrl.Text = url;
-                // Blog is read only after a login that did not return an empty string.
-                lblBlogInfo.Text = "博客标题：" + Blog.BlogTitle + "       登陆ID：" + Blog.Uid + "      ";
-            }
-            else
-            {
-                MessageBox.Show("登陆失败！");
-            }
-            // Hidden on the UI thread: Mono deadlocks when a form is hidden from a worker thread.
-            this.Invoke(new MethodInvoker(loading.Hide));
-            btnLogin.Enabled = true;
+                // An empty string from BlogLogin.Login means the lookup failed.
+                if (url != "")
+                {
+                    btnDownload.Enabled = true;
+                    btnShow.Enabled = true;
+                    txtBlogUrl.Text = url;
+                    // Blog is read only after a login that did not return an empty string.
+                    lblBlogInfo.Text = "博客标题：" + Blog.BlogTitle + "       登陆ID：" + Blog.Uid + "      ";
+                }
+                else
+                {
+                    MessageBox.Show("登陆失败！");
+                }
+                loading.Hide();
+                btnLogin.Enabled = true;
+            }));
         }
     }
 }

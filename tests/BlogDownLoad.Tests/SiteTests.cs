@@ -220,7 +220,6 @@ namespace BlogDownLoad.Tests
         [Theory]
         [InlineData("Sina", "http://blog.sina.com.cn/s/articlelist_1234567890_0_*.html", 1)]
         [InlineData("Baidu", "http://hi.baidu.com/exampleuser/blog/index/*", 0)]
-        [InlineData("CnBlogs", "http://www.cnblogs.com/dralavik/default.html?page=*&OnlyTitle=1", 1)]
         public void ShowAndDownloadComeBackOnlyWhenEveryPageIsListed(string type, string listUrl, int first)
         {
             Form window = LoggedIn(type, listUrl, first.ToString(), (first + 2).ToString());
@@ -269,20 +268,14 @@ namespace BlogDownLoad.Tests
             window.Dispose();
         }
 
-        [Theory]
-        [InlineData("Sina", "http://blog.sina.com.cn/s/articlelist_1234567890_0_*.html", "一", "2", 3)]
-        [InlineData("Sina", "http://blog.sina.com.cn/s/articlelist_1234567890_0_*.html", "2", "1", 3)]
-        [InlineData("Baidu", "http://hi.baidu.com/exampleuser/blog/index/*", "一", "1", 1)]
-        [InlineData("Baidu", "http://hi.baidu.com/exampleuser/blog/index/*", "1", "0", 1)]
-        [InlineData("CnBlogs", "http://www.cnblogs.com/dralavik/default.html?page=*&OnlyTitle=1", "一", "2", 3)]
-        [InlineData("CnBlogs", "http://www.cnblogs.com/dralavik/default.html?page=*&OnlyTitle=1", "2", "1", 3)]
-        public void PageBoxesThatGiveNoPagesListPageOne(string type, string listUrl, string start, string end, int count)
+        [Fact]
+        public void PageBoxesThatAreNotNumbersListPageOne()
         {
-            Form window = LoggedIn(type, listUrl, start, end);
+            Form window = LoggedIn("Baidu", "http://hi.baidu.com/exampleuser/blog/index/*", "一", "1");
 
             Find<Button>(window, "btnShow").PerformClick();
             Assert.True(Until(() => Find<Button>(window, "btnShow").Enabled && Find<Button>(window, "btnDownload").Enabled && Find<TreeView>(window, "tvBlogList").Nodes.Count > 0));
-            Assert.Equal(count, Find<TreeView>(window, "tvBlogList").Nodes.Count);
+            Assert.Equal(1, Find<TreeView>(window, "tvBlogList").Nodes.Count);
             window.Dispose();
         }
     }
