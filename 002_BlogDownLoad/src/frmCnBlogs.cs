@@ -61,8 +61,8 @@ namespace BlogDownLoad
                 btnShow.Enabled = false;
                 btnDownload.Enabled = false;
 
-                // One thread per page, named by its page number for the status text. Example:
-                // pages 2 to 4 start threads "2", "3" and "4".
+                // One thread per page, named by its page number. Example: pages 2 to 4 start
+                // threads "2", "3" and "4".
                 for (int i = start; i <= end; i++)
                 {
                     Thread th = new Thread(new ParameterizedThreadStart(getList));

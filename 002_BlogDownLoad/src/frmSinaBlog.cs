@@ -88,8 +88,7 @@ namespace BlogDownLoad
                 pagesLeft = end - start + 1;
                 btnShow.Enabled = false;
                 btnDownload.Enabled = false;
-                // One thread per page, each named by its page number so getList can report
-                // progress.
+                // One thread per page, each named by its page number.
                 for (int pages = start; pages <= end; pages++)
                 {
                     Thread thList = new Thread(getList);
