@@ -256,7 +256,7 @@ namespace BlogDownLoad
             this.Name = "frmBaiduBlog";
             this.Text = "百度博客 by Dralavik";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmSinaBlog_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmBaiduBlog_FormClosing);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
             this.pnlPages.ResumeLayout(false);

@@ -96,9 +96,9 @@ namespace BlogDownLoad
             if (tvBlogList.SelectedNode.Parent == null)
             {
                 //没有父节点
-                BlogBLL.ArticleInfo article = new BlogBLL.ArticleInfo("Baidu", tvBlogList.SelectedNode.Nodes[0].Text, "Default");
-                BlogModel.Article a = article.GetArticle();
-                wbBlog.DocumentText = BlogBLL.InnerHtml.DecorateHtml(tvBlogList.SelectedNode.Text, tvBlogList.SelectedNode.Nodes[0].Text, tvBlogList.SelectedNode.Nodes[1].Text, a.ArticleType, a.ArticleContent, "Baidu");
+                BlogBLL.ArticleInfo articleInfo = new BlogBLL.ArticleInfo("Baidu", tvBlogList.SelectedNode.Nodes[0].Text, "Default");
+                BlogModel.Article article = articleInfo.GetArticle();
+                wbBlog.DocumentText = BlogBLL.InnerHtml.DecorateHtml(tvBlogList.SelectedNode.Text, tvBlogList.SelectedNode.Nodes[0].Text, tvBlogList.SelectedNode.Nodes[1].Text, article.ArticleType, article.ArticleContent, "Baidu");
             }
         }
 
@@ -172,25 +172,25 @@ namespace BlogDownLoad
         /// <param name="e"></param>
         private void btnUnDownload_Click(object sender, EventArgs e)
         {
-            string no = "未执行\n";
+            string notDo = "未执行\n";
             // Lists the indexes of articles not yet marked done. A line break is added whenever i
             // is a multiple of 15, including right after index 0.
             for (int i = 0; i < complate.Length; i++)
             {
                 if (complate[i] == false)
                 {
-                    no += i + "\t";
+                    notDo += i + "\t";
                 }
                 if (i % 15 == 0)
                 {
-                    no += "\n";
+                    notDo += "\n";
                 }
 
             }
-            MessageBox.Show(no);
+            MessageBox.Show(notDo);
         }
 
-        public delegate void downLoad(int fen, int nudoNum);
+        public delegate void downLoad(int startNum, int endNum);
         /// <summary>
         /// 下载博客
         /// </summary>
@@ -238,9 +238,9 @@ namespace BlogDownLoad
                 try
                 {
                     // 获得文章内容
-                    BlogBLL.ArticleInfo article = new BlogBLL.ArticleInfo("Baidu", tvBlogList.Nodes[i].Nodes[0].Text, "Default");
+                    BlogBLL.ArticleInfo articleInfo = new BlogBLL.ArticleInfo("Baidu", tvBlogList.Nodes[i].Nodes[0].Text, "Default");
                     //下载文章
-                    article.DownLoadArticle(article.GetArticle(), tvBlogList.Nodes[i].Text, tvBlogList.Nodes[i].Nodes[1].Text);
+                    articleInfo.DownLoadArticle(articleInfo.GetArticle(), tvBlogList.Nodes[i].Text, tvBlogList.Nodes[i].Nodes[1].Text);
                     this.Invoke(new MethodInvoker(delegate { lblNum.Text = "第" + downLoadNow + "页下载结束！"; }));
                 }
                 catch (Exception ex)
@@ -272,11 +272,11 @@ namespace BlogDownLoad
                 this.Invoke(new MethodInvoker(delegate { lblNum.Text = "正在读取第" + page + "页数据……"; }));
 
 
-                BlogBLL.ArticListInfo article = new BlogBLL.ArticListInfo("Baidu", docUrl, "Default");
+                BlogBLL.ArticListInfo articleListInfo = new BlogBLL.ArticListInfo("Baidu", docUrl, "Default");
                 setTreeNode d = new setTreeNode(SetTreeNode);
                 // Nodes, labels and buttons change through Invoke on the UI thread while the list
                 // fetch runs here.
-                tvBlogList.Invoke(d, article.GetArticleList());
+                tvBlogList.Invoke(d, articleListInfo.GetArticleList());
                 this.Invoke(new MethodInvoker(delegate
                 {
                     lblNum.Text = "列表读取完毕！";
@@ -327,16 +327,16 @@ namespace BlogDownLoad
                 btnDownload.Enabled = false;
                 btnShow.Enabled = false;
             }));
-            string s = BlogBLL.BlogLogin.Login(txtBlogUrl.Text, "Baidu", "Default");
+            string url = BlogBLL.BlogLogin.Login(txtBlogUrl.Text, "Baidu", "Default");
             this.Invoke(new MethodInvoker(delegate
             {
                 // An empty string from Login means the sign-in failed; on success the returned text
                 // replaces the address box.
-                if (s != "")
+                if (url != "")
                 {
                     btnDownload.Enabled = true;
                     btnShow.Enabled = true;
-                    txtBlogUrl.Text = s;
+                    txtBlogUrl.Text = url;
                     lblBlogInfo.Text = "博客标题：" + BlogModel.Blog.BlogTitle + "       登陆ID：" + BlogModel.Blog.Uid + "      ";
 
                 }
@@ -353,7 +353,7 @@ namespace BlogDownLoad
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void frmSinaBlog_FormClosing(object sender, FormClosingEventArgs e)
+        private void frmBaiduBlog_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Asks for confirmation only when the user closes the window; other close reasons go
             // through without a prompt.

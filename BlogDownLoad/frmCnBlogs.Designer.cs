@@ -256,7 +256,7 @@ namespace BlogDownLoad
             this.Name = "frmCnBlogs";
             this.Text = "博客园 by Dralavik";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmSinaBlog_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmCnBlogs_FormClosing);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
             this.pnlPages.ResumeLayout(false);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using BlogBLL;
 using BlogModel;
-using System.Security.Cryptography;
 using System.Threading;
 
 namespace BlogDownLoad
@@ -87,11 +86,11 @@ namespace BlogDownLoad
             // time, as built in SetTreeNode.
             if (tvBlogList.SelectedNode.Parent == null)
             {
-                ArticleInfo article = new ArticleInfo("CnBlogs", tvBlogList.SelectedNode.Nodes[0].Text, "UTF8");
+                ArticleInfo articleInfo = new ArticleInfo("CnBlogs", tvBlogList.SelectedNode.Nodes[0].Text, "UTF8");
 
-                Article art = article.GetArticle();
+                Article article = articleInfo.GetArticle();
 
-                wbBlog.DocumentText = InnerHtml.DecorateHtml(tvBlogList.SelectedNode.Text, tvBlogList.SelectedNode.Nodes[0].Text, tvBlogList.SelectedNode.Nodes[1].Text, art.ArticleType, art.ArticleContent, "CnBlogs");
+                wbBlog.DocumentText = InnerHtml.DecorateHtml(tvBlogList.SelectedNode.Text, tvBlogList.SelectedNode.Nodes[0].Text, tvBlogList.SelectedNode.Nodes[1].Text, article.ArticleType, article.ArticleContent, "CnBlogs");
             }
         }
 
@@ -144,25 +143,25 @@ namespace BlogDownLoad
         }
         private void btnUnDownload_Click(object sender, EventArgs e)
         {
-            string childrens = "未执行\n";
+            string notDo = "未执行\n";
             for (int i = 0; i < complate.Length; i++)
             {
                 if (!complate[i])
                 {
-                    childrens += i + "\t";
+                    notDo += i + "\t";
                 }
                 // Adds a line break after index 0 and then after every 15th index, so the list
                 // stays readable in the message box.
                 if (i % 15 == 0)
                 {
-                    childrens += "\n";
+                    notDo += "\n";
                 }
             }
 
-            MessageBox.Show(childrens);
+            MessageBox.Show(notDo);
         }
 
-        private void frmSinaBlog_FormClosing(object sender, FormClosingEventArgs e)
+        private void frmCnBlogs_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (e.CloseReason == CloseReason.UserClosing)
             {
@@ -181,7 +180,7 @@ namespace BlogDownLoad
 
         #region 委托
 
-        public delegate void downLoad(int fen, int nudoNum);
+        public delegate void downLoad(int startNum, int endNum);
         private void DownMain()
         {
             btnDownload.Enabled = false;
@@ -218,9 +217,9 @@ namespace BlogDownLoad
 
                 try
                 {
-                    ArticleInfo article = new ArticleInfo("CnBlogs", tvBlogList.Nodes[i].Nodes[0].Text, "UTF8");
+                    ArticleInfo articleInfo = new ArticleInfo("CnBlogs", tvBlogList.Nodes[i].Nodes[0].Text, "UTF8");
 
-                    article.DownLoadArticle(article.GetArticle(), tvBlogList.Nodes[i].Text, tvBlogList.Nodes[i].Nodes[1].Text);
+                    articleInfo.DownLoadArticle(articleInfo.GetArticle(), tvBlogList.Nodes[i].Text, tvBlogList.Nodes[i].Nodes[1].Text);
 
                     this.Invoke(new MethodInvoker(delegate { lblNum.Text = "第" + downLoadNow + "页下载结束！"; }));
                 }
@@ -249,12 +248,12 @@ namespace BlogDownLoad
 
                 this.Invoke(new MethodInvoker(delegate { lblNum.Text = "正在读取第" + page + "页数据……"; }));
 
-                ArticListInfo list = new ArticListInfo("CnBlogs", url, "UTF8");
+                ArticListInfo articleListInfo = new ArticListInfo("CnBlogs", url, "UTF8");
 
                 setTreeNode setTree = new setTreeNode(SetTreeNode);
                 // Nodes, labels and buttons must be changed on the UI thread, so they are handed
                 // over through Invoke.
-                tvBlogList.Invoke(setTree, list.GetArticleList());
+                tvBlogList.Invoke(setTree, articleListInfo.GetArticleList());
 
                 this.Invoke(new MethodInvoker(delegate
                 {

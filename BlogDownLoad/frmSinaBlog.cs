@@ -42,7 +42,7 @@ namespace BlogDownLoad
         int failNum = 0;
         public int downLoadNow = 1;
         public delegate void setTreeNode(List<ArticleList> articleList);
-        public delegate void downLoad(int fen,int nudoNum);
+        public delegate void downLoad(int startNum, int endNum);
         public frmSinaBlog()
         {
             InitializeComponent();
