@@ -11,9 +11,9 @@ namespace BlogBLL
        public static string DecorateHtml(string articleTitle, string articleUrl, string articleTime,string articleType, string articleContent , string type)
         {
             // Patterns are read again for each decorated article.
-            BlogRegex blogInfo=RegexConfig.ReadRegexConfig(type);
+            BlogRegex regex=RegexConfig.ReadRegexConfig(type);
             // The template and font come from the type's stored config, not from the caller.
-            return DecorateInnerHtml.Decorate(blogInfo.InnerHtml, articleTitle, articleUrl, articleTime, articleType, articleContent, blogInfo.Font);
+            return DecorateInnerHtml.Decorate(regex.InnerHtml, articleTitle, articleUrl, articleTime, articleType, articleContent, regex.Font);
         }
     }
 }

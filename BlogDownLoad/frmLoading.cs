@@ -36,7 +36,7 @@ namespace BlogDownLoad
             this.picLoading = new PictureBox();
             ((ISupportInitialize) this.picLoading).BeginInit();
             base.SuspendLayout();
-            this.picLoading.Image = (Image) BlogDownLoad.Properties.Resources.face;
+            this.picLoading.Image = BlogDownLoad.Properties.Resources.face;
             this.picLoading.Location = new Point(-1, 3);
             this.picLoading.Name = "picLoading";
             this.picLoading.Size = new Size(0x10c, 0xed);
