@@ -25,8 +25,9 @@ namespace BlogDownLoad
         public frmBaiduBlog()
         {
             InitializeComponent();
-            //允许跨线程访问控件: worker threads read the address box and the tree directly; what
-            //they change goes through Invoke.
+            //允许跨线程访问控件
+            // Worker threads read the address box and the tree directly; what they change goes
+            // through Invoke.
             Control.CheckForIllegalCrossThreadCalls = false;
         }
         /// <summary>
